@@ -401,6 +401,23 @@ namespace Hamqusharot
             return docs.ActiveWindow.Selection.Find.Found;
         }
 
+        internal string GetWordsByStyle(string pStyleName)
+        {
+            object style = pStyleName;
+            docs.ActiveWindow.Selection.Find.ClearFormatting();
+            docs.ActiveWindow.Selection.Find.set_Style(ref style);
+            docs.ActiveWindow.Selection.Find.Text = string.Empty;
+            docs.ActiveWindow.Selection.Find.Forward = true;
+            docs.ActiveWindow.Selection.Find.Execute(Type.Missing,
+                Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                Type.Missing, Type.Missing, Type.Missing, true,
+                Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                Type.Missing, Type.Missing);
+            if (!docs.ActiveWindow.Selection.Find.Found)
+                return string.Empty;
+            return docs.ActiveWindow.Selection.Text;
+        }
+
         internal void ReplaceAll(string pTextToFind, string pTextToReplace, bool pMatchWildCards)
         {
             docs.ActiveWindow.Selection.Find.ClearFormatting();
@@ -489,8 +506,6 @@ namespace Hamqusharot
         public int Start;
         public int Length;
     }
-
-    public enum FileType { None, Word, Text, RichText }
 
     public struct OperatedSentence
     {

@@ -710,6 +710,8 @@ namespace Hamqusharot
         /// <returns></returns>
         private bool IsEqual(string pFirst, string pSecond, bool pIgnoreVavYod)
         {
+            if (dict != null && dict.IsEqual(new List<string> { pFirst }, 0, pSecond, 0) == 0)
+                return true;
             TanachMilla tm = new TanachMilla(pSecond);
             bool returned = false;
             if (pFirst.Length > 1 && tm.NotDotted.Length > 1 && pFirst[0] == tm.NotDotted[0] && Dot.IsMosheVechalev(pFirst[0]))

@@ -188,7 +188,7 @@ namespace Hamqusharot
             }
             catch (Exception ex)
             {
-                if (ex.Message == "משתמש")
+                if (ex.Message.EndsWith("משתמש"))
                     return;
 
                 string message;
