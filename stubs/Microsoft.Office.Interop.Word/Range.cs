@@ -47,7 +47,7 @@ namespace Microsoft.Office.Interop.Word
         {
             get
             {
-                return Document.Formats.Skip(Start).Take(End - Start).All(f => f.BoldBi) ? -1 : 0;
+                return Document.Formats.GetRange(Start, End - Start).All(f => f.BoldBi) ? -1 : 0;
             }
         }
 
@@ -284,10 +284,11 @@ namespace Microsoft.Office.Interop.Word
             string text = pDocument.Text;
             if (_style != null)
             {
+                string styleName = _style.ToString();
                 pStart = pFrom;
-                while (pStart < text.Length && pDocument.StyleAt(pStart)?.NameLocal != _style.ToString())
+                while (pStart < text.Length && pDocument.StyleAt(pStart)?.NameLocal != styleName)
                     pStart++;
-                for (pEnd = pStart; pEnd < text.Length && pDocument.StyleAt(pEnd)?.NameLocal == _style.ToString();)
+                for (pEnd = pStart; pEnd < text.Length && pDocument.StyleAt(pEnd)?.NameLocal == styleName;)
                 {
                     if (text[pEnd++] == '\r')
                         break;
