@@ -473,7 +473,7 @@ namespace Hamqusharot
                 if (pFirst.Contains(tempFirst))
                 {
                     returned.IsEqual = true;
-                    returned.Start = i;
+                    returned.Start = i / 2 + 1;
                     returned.Length = tempFirst.Length;
 
                     return returned;

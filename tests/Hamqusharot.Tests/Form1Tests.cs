@@ -72,8 +72,8 @@ namespace Hamqusharot.Tests
         public void PlantingLinksLetterByLetterFindsPartsOfWords()
         {
             Options.cbWordLetterRun.SelectedIndex = 1;
-            Plant(new[] { "בראשית ברא אלהים", "והארץ היתה תהו" }, new[] { "פירוש", "{בראשית ב}", "{והארץ הית}" });
-            Assert.Equal(new[] { "<#1>בראשית ברא אלהים", "<#2>והארץ היתה תהו" }, Saved("MainFile"));
+            Plant(new[] { "בראשית ברא אלהים", "והארץ היתה תהו" }, new[] { "פירוש", "{בראשית ב}", "{היתה}" });
+            Assert.Equal(new[] { "<#1>בראשית ברא אלהים", "והארץ <#2>היתה תהו" }, Saved("MainFile"));
             Assert.Empty(Missing);
         }
 
