@@ -63,9 +63,9 @@ namespace Hamqusharot
                 char nextLetter = PWord[0];
                 char nextDot = PWord[1];
                 string Prefix = PPrefix.ToString();
-                if ((nextDot == RightShin) || (nextDot == LeftShin) || (nextDot == Dagesh))//אחרי שי"ן קמוצה מקיפה או דגש
+                if (((nextDot == RightShin) || (nextDot == LeftShin) || (nextDot == Dagesh)) && PWord.Length > 2)//אחרי שי"ן קמוצה מקיפה או דגש
                 {
-                    if (((PWord[2] == RightShin) || (PWord[2] == LeftShin)) || (PWord[2] == Dagesh)) nextDot = PWord[3]; else nextDot = PWord[2];
+                    if ((((PWord[2] == RightShin) || (PWord[2] == LeftShin)) || (PWord[2] == Dagesh)) && PWord.Length > 3) nextDot = PWord[3]; else nextDot = PWord[2];
                 }
                 switch (nextDot)
                 {
@@ -89,7 +89,7 @@ namespace Hamqusharot
 
                 Prefix += PWord;
                 ret.Add(Prefix);
-                if (PPrefix != 'ד') Prefix = DotSegolitPrefix(PPrefix, PWord);
+                Prefix = PPrefix != 'ד' ? DotSegolitPrefix(PPrefix, PWord) : null;
                 if (Prefix != null) ret.Add(Prefix);
             }
             return ret;
@@ -135,7 +135,7 @@ namespace Hamqusharot
                 }
                 if (tmp[j] == Dagesh)  //דגש
                 {
-                    tmp = tmp[0] + tmp.Substring(2);
+                    tmp = tmp.Remove(j, 1);
                     break;
                 }
             }

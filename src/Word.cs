@@ -86,16 +86,7 @@ namespace Hamqusharot
 
         private void Open(bool pIsVisible)
         {
-            try
-            {
-                WordApp = new Application();
-            }
-            catch (Exception e)
-            {
-                if (e.Message.Contains("CO_E_SERVER_EXEC_FAILURE"))
-                    throw;
-            }
-            docs = new Document();
+            WordApp = new Application();
 
             Object oFileName = FullName;
             Object oMissing = Type.Missing;
@@ -116,8 +107,7 @@ namespace Hamqusharot
             {
                 string errorMessage = e.Message;
 
-                if (docs.ActiveWindow.Active)
-                    Close();
+                Close();
                 throw;
             }
         }
@@ -128,13 +118,7 @@ namespace Hamqusharot
 
         public void Save()
         {
-            try
-            {
-                docs.Save();
-            }
-            catch (System.Runtime.InteropServices.COMException)
-            {
-            }
+            docs.Save();
         }
 
         public void Close()
@@ -144,7 +128,7 @@ namespace Hamqusharot
 
             try
             {
-                var wd = docs.Application;
+                var wd = WordApp;
                 ((_Application)wd).Quit(ref saveChanges, ref oMissing, ref oMissing);
             }
             catch (System.Runtime.InteropServices.COMException)
@@ -237,8 +221,8 @@ namespace Hamqusharot
                     break;
             }
             if (result.Length < SelectionStart + pLength)
-                pLength = result.Length - SelectionStart;
-            return result.Substring(SelectionStart, pLength);
+                pLength = Math.Max(0, result.Length - SelectionStart);
+            return result.Substring(Math.Min(SelectionStart, result.Length), pLength);
         }
 
         internal string NextChars(int pStart, int pLength)
@@ -290,7 +274,7 @@ namespace Hamqusharot
                 }
                 else
                 {
-                    _currRange = docs.Range(currPoint, txtLength - 1);
+                    _currRange = docs.Range(currPoint, txtLength);
                 }
                 result = _currRange.Text;
                 if (footnoteRange != null)
@@ -477,11 +461,11 @@ namespace Hamqusharot
         public bool IsKishurInText(string pWord)
         {
             var index = AllText.IndexOf(pWord);
-            if (index != -1)
+            while (index != -1)
             {
-                var charAfter = AllText.ElementAt(index + pWord.Length);
-                if (!char.IsDigit(charAfter))
+                if (index + pWord.Length == AllText.Length || !char.IsDigit(AllText.ElementAt(index + pWord.Length)))
                     return true;
+                index = AllText.IndexOf(pWord, index + 1);
             }
             return false;
         }

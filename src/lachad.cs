@@ -78,14 +78,14 @@ namespace Hamqusharot
                 return true;
             if (secondNikkud == '\u05B6' || secondNikkud == '\u05B9' || secondNikkud == '\u05B5')
             {
-                if (firstNikkud == '\u05B7' && Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex + 1]) &&
+                if (firstNikkud == '\u05B7' && wordWithoutDercham.Length > firstNikkudIndex + 1 && Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex + 1]) &&
                     !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex - 1]))
                     return true;
                 if (firstNikkud == '\u05B6' && (wordWithoutDercham.Length <= firstNikkudIndex + 1 || !"החע".Contains(wordWithoutDercham[firstNikkudIndex + 1]))
                     && !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex - 1]))
                     return true;
             }
-            if (secondNikkud == '\u05B8' && firstNikkud == '\u05B6' && !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex + 1]) && !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex - 1]))
+            if (secondNikkud == '\u05B8' && firstNikkud == '\u05B6' && (wordWithoutDercham.Length <= firstNikkudIndex + 1 || !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex + 1])) && !Dot.IsThroaty(wordWithoutDercham[firstNikkudIndex - 1]))
                 return true;
             if (secondNikkud == '\u05B9' && wordWithoutDercham.EndsWith("וּ"))
                 return true;

@@ -43,7 +43,7 @@ namespace Hamqusharot
                 this.MyWordFile.Close();
             }
             this.Open = new OpenFileDialog();
-            Open.Filter = "קבצי טקסט עשיר (*.rtf)|*.rtf|קבצי טקסט (*.txt)|*.txt|קבצי וורד 2003 (*.doc)|*.doc|קבצי וורד (*.docx)|*.docx|קבצי נחמן (*.givald)|(*.givald)|כל הקבצים|*.*";
+            Open.Filter = "קבצי טקסט עשיר (*.rtf)|*.rtf|קבצי טקסט (*.txt)|*.txt|קבצי וורד 2003 (*.doc)|*.doc|קבצי וורד (*.docx)|*.docx|קבצי נחמן (*.givald)|*.givald|כל הקבצים|*.*";
             Open.FilterIndex = 6;
             this.TypeOfFile = FileType.None;
             this._locationInFile = 0;
@@ -66,7 +66,7 @@ namespace Hamqusharot
 
         private string GetFileContent(System.Text.Encoding FileEncoding)
         {
-            return File.ReadAllText(Open.FileName, FileEncoding);
+            return File.ReadAllText(FullName, FileEncoding);
         }
 
         public void WDCloseFile()
@@ -630,7 +630,7 @@ namespace Hamqusharot
                                 nextWord = GetNextWord(currLocation, pWordBeforeTab);
                                 for (int currDibbur = 1; currDibbur < pCurrDibburHammathil.Count; currDibbur++)
                                 {
-                                    if (nextWord.Word != string.Empty)
+                                    if (!string.IsNullOrEmpty(nextWord.Word))
                                     {
                                         wordToCheck = Dot.WithoutDots(pCurrDibburHammathil[currDibbur]);
                                         if (IsEqual(wordToCheck, nextWord.Word, pIgnoreVavYod))
@@ -744,7 +744,7 @@ namespace Hamqusharot
                         }
                         catch (Exception e2)
                         {
-                            if (!e2.Message.Contains("RPC_E_CALL_REJECTED"))
+                            if (!e2.Message.Contains("RPC_E_CALL_REJECTED") || i == 9)
                             {
                                 throw new Exception(e2.Message + "\nשם פונקציה: PushIntoText");
                             }

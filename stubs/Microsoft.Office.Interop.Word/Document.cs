@@ -23,7 +23,7 @@ namespace Microsoft.Office.Interop.Word
         internal string Text = "\r";
         internal List<CharFormat> Formats = new List<CharFormat> { new CharFormat() };
 
-        public Document()
+        private Document()
         {
             ActiveWindow = new Window(this);
             Styles = new List<Style>();

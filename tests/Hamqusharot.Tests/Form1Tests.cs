@@ -50,6 +50,18 @@ namespace Hamqusharot.Tests
         }
 
         [Fact]
+        public void AFileThatDoesNotOpenIsToldAndTheFilesCanBeChosenAgain()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx");
+            Assert.Equal(1, Answering(() => Open(new string[0], Mefaresh, pMainPath: missing)));
+            Assert.True(Field<GroupBox>("gbFiles").Enabled);
+            Assert.False(Field<GroupBox>("gbStyle").Enabled);
+            Assert.Equal(1, Answering(() => Open(Main, new string[0], pMefareshPath: missing)));
+            Assert.True(Field<GroupBox>("gbFiles").Enabled);
+            Assert.Empty(Field<ComboBox>("cbAllStyles").Items);
+        }
+
+        [Fact]
         public void PlantingLinksMarksEachDibburAndWhereItStandsInTheMainText()
         {
             Plant(Main, Mefaresh);
@@ -156,10 +168,10 @@ namespace Hamqusharot.Tests
             Assert.Equal(Field<GroupBox>("gbSwitch").Top - missing.Top - 6, missing.Height);
         }
 
-        private void Open(string[] pMain, string[] pMefaresh, string pStyle = Docx.DibburStyle)
+        private void Open(string[] pMain, string[] pMefaresh, string pStyle = Docx.DibburStyle, string pMainPath = null, string pMefareshPath = null)
         {
-            Field<OpenFileDialog>("dlgMain").FileName = _main = Docx.Write(pMain);
-            Field<OpenFileDialog>("dlgMefaresh").FileName = _mefaresh = Docx.Write(pMefaresh);
+            Field<OpenFileDialog>("dlgMain").FileName = _main = pMainPath ?? Docx.Write(pMain);
+            Field<OpenFileDialog>("dlgMefaresh").FileName = _mefaresh = pMefareshPath ?? Docx.Write(pMefaresh);
             Call("EnableOpenButton");
             Assert.True(Field<Button>("btnOpenFiles").Enabled);
             Click("btnOpenFiles_Click");
@@ -170,6 +182,29 @@ namespace Hamqusharot.Tests
         {
             Open(pMain, pMefaresh, pStyle);
             Click("btnPutKishurim_Click");
+        }
+
+        /// <summary>
+        /// Runs the action, closing each message box that it shows, and counts them.
+        /// </summary>
+        private int Answering(Action pAction)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        shown++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                pAction();
+            }
+            return shown;
         }
 
         private string[] Saved(string pFile)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -50,6 +51,33 @@ namespace Hamqusharot.Tests
             Assert.Equal(0, Open("וַיֹּאמֶר מֹשֶׁה אֶל הָעָם׃").GetWordsLocation(new List<string> { "יאמר", "משה", "וגו" }, false, 10, false, true, false));
             Assert.Equal(-1, Open("יֹּאמֶר").GetWordsLocation(new List<string> { "ויאמר" }, false, 10, false, true, false));
             Assert.Equal(0, Open("יֹּאמֶר").GetWordsLocation(new List<string> { "ויאמר" }, false, 10, true, true, false));
+            Assert.Equal(0, Open("בְּרֵאשִׁית בָּרָא").GetWordsLocation(new List<string> { "בראשית", "ברא", "אלהים" }, false, 10, false, true, false));
+        }
+
+        [Fact]
+        public void IsKishurInTextPassesOverALongerNumber()
+        {
+            Assert.True(Open("#12 פירוש #1 פירוש").IsKishurInText("#1"));
+            Assert.False(Open("#12 פירוש").IsKishurInText("#1"));
+        }
+
+        [Fact]
+        public void ATextFileIsReadFromItsPath()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(path, "בראשית ברא");
+            RichTextBox rich = new RichTextBox();
+            new FileAccess(path).OpenFile(rich, Encoding.UTF8, false);
+            Assert.Equal("בראשית ברא", rich.Text);
+        }
+
+        [Fact]
+        public void PointingRulesReadNoFurtherThanTheWord()
+        {
+            Assert.False(Taam.IsMilel("שֹׁמֵרַ"));
+            Assert.True(Taam.IsMilel("דָּבָרֶ"));
+            Assert.Equal(new List<string> { "ב" + Dot.Sheva + "ש" + Dot.RightShin }, Dot.DotPrefixOld('ב', "ש" + Dot.RightShin));
+            Assert.Equal("ש" + Dot.RightShin + Dot.Kamas + "מַיִם", Dot.CutPrefix("הַש" + Dot.RightShin + Dot.Dagesh + Dot.Kamas + "מַיִם", 1));
         }
 
         [Fact]

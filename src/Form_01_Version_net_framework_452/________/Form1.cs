@@ -59,6 +59,7 @@ namespace Hamqusharot
             }
             catch (Exception ex)
             {
+                gbFiles.Enabled = true;
                 if (ex.Message.Contains("CO_E_SERVER_EXEC_FAILURE")) {
                     MessageBox.Show("הקובץ הראשי לא נפתח כראוי. האם טיפלת בדיאלוג שקפץ?");
                     return;
@@ -67,6 +68,8 @@ namespace Hamqusharot
                     MessageBox.Show("לקח זמן חריג לפתוח את הקובץ הראשי.");
                     return;
                 }
+                MessageBox.Show("הקובץ הראשי לא נפתח:\n" + ex.Message);
+                return;
             }
 
             MefareshFile = new FileAccess(dlgMefaresh.FileName);
@@ -76,6 +79,7 @@ namespace Hamqusharot
             }
             catch (Exception ex)
             {
+                gbFiles.Enabled = true;
                 if (ex.Message.Contains("CO_E_SERVER_EXEC_FAILURE"))
                 {
                     MessageBox.Show("הקובץ המפרש לא נפתח כראוי. האם פתיחת הקובץ הראשי הסתיימה?");
@@ -86,6 +90,8 @@ namespace Hamqusharot
                     MessageBox.Show("לקח זמן חריג לפתוח את הקובץ המפרש.");
                     return;
                 }
+                MessageBox.Show("הקובץ המפרש לא נפתח:\n" + ex.Message);
+                return;
             }
 
             //fill the dictionary from the given file
@@ -374,7 +380,7 @@ namespace Hamqusharot
                 }
                 catch(Exception ex)
                 {
-                    throw new Exception("מעבר על דיבורים: " + ex.Message, ex.InnerException);
+                    throw new Exception("מעבר על דיבורים: " + ex.Message, ex) { Source = ex.Source };
                 }
             }
         }
@@ -526,7 +532,8 @@ namespace Hamqusharot
         #region הגדרות טקסט עברי
         private void clbMissingKishurim_SelectedIndexChanged(object sender, EventArgs e)
         {
-            GoTo();
+            if (clbMissingKishurim.SelectedItem != null)
+                GoTo();
         }
 
         private void Form1_Resize(object sender, EventArgs e)
