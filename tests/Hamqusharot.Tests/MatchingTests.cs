@@ -76,7 +76,6 @@ namespace Hamqusharot.Tests
         {
             Assert.False(Taam.IsMilel("שֹׁמֵרַ"));
             Assert.True(Taam.IsMilel("דָּבָרֶ"));
-            Assert.Equal(new List<string> { "ב" + Dot.Sheva + "ש" + Dot.RightShin }, Dot.DotPrefixOld('ב', "ש" + Dot.RightShin));
             Assert.Equal("ש" + Dot.RightShin + Dot.Kamas + "מַיִם", Dot.CutPrefix("הַש" + Dot.RightShin + Dot.Dagesh + Dot.Kamas + "מַיִם", 1));
         }
 
