@@ -128,8 +128,7 @@ namespace Hamqusharot
 
             try
             {
-                var wd = WordApp;
-                ((_Application)wd).Quit(ref saveChanges, ref oMissing, ref oMissing);
+                ((_Application)WordApp).Quit(ref saveChanges, ref oMissing, ref oMissing);
             }
             catch (System.Runtime.InteropServices.COMException)
             {
