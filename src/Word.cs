@@ -84,6 +84,15 @@ namespace Hamqusharot
             Open(pIsVisible);
         }
 
+        /// <summary>
+        /// A new, empty document.
+        /// </summary>
+        public WordFile()
+        {
+            WordApp = new Application();
+            docs = WordApp.Documents.Add();
+        }
+
         private void Open(bool pIsVisible)
         {
             WordApp = new Application();
@@ -119,6 +128,13 @@ namespace Hamqusharot
         public void Save()
         {
             docs.Save();
+        }
+
+        public void SaveAs(string pFileName)
+        {
+            object oFileName = pFileName;
+            object oFormat = pFileName.EndsWith(".docx") ? WdSaveFormat.wdFormatDocumentDefault : WdSaveFormat.wdFormatDocument;
+            docs.SaveAs2(ref oFileName, ref oFormat);
         }
 
         public void Close()

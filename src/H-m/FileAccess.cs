@@ -131,7 +131,15 @@ namespace Hamqusharot
                     TypeOfFile = FileType.RichText;
                 }
                 else if (Save.FileName.EndsWith(Word3End) || Save.FileName.EndsWith(Word7End))
+                {
+                    if (this.TypeOfFile != FileType.Word)
+                    {
+                        MyWordFile = new WordFile();
+                        MyWordFile.PushIntoText(0, RichBox.Text);
+                    }
                     TypeOfFile = FileType.Word;
+                    MyWordFile.SaveAs(FullName);
+                }
                 SaveFile(RichBox, FormEncoding);
             }
             return Name;

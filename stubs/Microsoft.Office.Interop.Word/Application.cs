@@ -45,6 +45,12 @@ namespace Microsoft.Office.Interop.Word
             _application.ActiveDocument = new Document((string)pFileName, _application);
             return _application.ActiveDocument;
         }
+
+        public Document Add()
+        {
+            _application.ActiveDocument = new Document(_application);
+            return _application.ActiveDocument;
+        }
     }
 
     public class Window
@@ -90,6 +96,8 @@ namespace Microsoft.Office.Interop.Word
     public enum WdColor { wdColorAutomatic, wdColorLavender }
 
     public enum WdSaveOptions { wdDoNotSaveChanges }
+
+    public enum WdSaveFormat { wdFormatDocument, wdFormatDocumentDefault }
 
     public enum WdRecoveryType { wdFormatOriginalFormatting }
 

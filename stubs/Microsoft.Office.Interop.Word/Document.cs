@@ -1,5 +1,6 @@
 // A stand-in for Microsoft Word, which can't run here: a document held in memory. It opens a .docx
-// (its paragraphs' text and styles, and the colour and bold of its runs) and saves it back.
+// (its paragraphs' text and styles, and the colour and bold of its runs), or makes a new one, and saves it
+// back or under another .docx name.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,7 @@ namespace Microsoft.Office.Interop.Word
             { WdColorIndex.wdYellow, "FFFF00" },
             { WdColorIndex.wdGreen, "008000" }
         };
-        private readonly string _fileName;
+        private string _fileName;
         private readonly XDocument _xml;
         internal string Text = "\r";
         internal List<CharFormat> Formats = new List<CharFormat> { new CharFormat() };
@@ -66,6 +67,16 @@ namespace Microsoft.Office.Interop.Word
                 Append(text, "\r", new CharFormat { ParagraphStyle = paragraphStyle });
             }
             Text = text.ToString();
+            ActiveWindow.Active = true;
+        }
+
+        /// <summary>
+        /// A new, empty document, with no file until it is saved.
+        /// </summary>
+        internal Document(Application pApplication) : this()
+        {
+            Application = pApplication;
+            _xml = new XDocument(new XElement(W + "document", new XElement(W + "body")));
             ActiveWindow.Active = true;
         }
 
@@ -134,6 +145,33 @@ namespace Microsoft.Office.Interop.Word
                 using (Stream stream = zip.CreateEntry("word/document.xml").Open())
                     _xml.Save(stream);
             }
+        }
+
+        /// <summary>
+        /// Saves the document under another name, from then on its own; a new document gets a package of its own.
+        /// </summary>
+        public void SaveAs2(ref object pFileName, ref object pFileFormat)
+        {
+            if (!Equals(pFileFormat, WdSaveFormat.wdFormatDocumentDefault))
+                throw new NotSupportedException("The stand-in for Word saves .docx documents only: " + pFileName);
+            if (_fileName == null)
+            {
+                using (ZipArchive zip = new ZipArchive(File.Create((string)pFileName), ZipArchiveMode.Create))
+                {
+                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry("[Content_Types].xml").Open()))
+                        writer.Write("<Types xmlns='http://schemas.openxmlformats.org/package/2006/content-types'><Default Extension='rels' " +
+                            "ContentType='application/vnd.openxmlformats-package.relationships+xml'/><Override PartName='/word/document.xml' " +
+                            "ContentType='application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml'/></Types>");
+                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry("_rels/.rels").Open()))
+                        writer.Write("<Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'><Relationship Id='rId1' " +
+                            "Type='http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument' Target='word/document.xml'/></Relationships>");
+                    zip.CreateEntry("word/document.xml");
+                }
+            }
+            else if (_fileName != (string)pFileName)
+                File.Copy(_fileName, (string)pFileName, true);
+            _fileName = (string)pFileName;
+            Save();
         }
 
         /// <summary>

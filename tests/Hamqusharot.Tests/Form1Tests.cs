@@ -128,6 +128,23 @@ namespace Hamqusharot.Tests
         }
 
         [Fact]
+        public void SavingUnderANewWordNameWritesTheDocumentThere()
+        {
+            Plant(Main, Mefaresh);
+            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx");
+            SaveNew(Field<FileAccess>("MainFile"), new RichTextBox(), copy);
+            Assert.Equal(new[] { "<#1>" + Main[0], "<#3>" + Main[1] }, Docx.Read(copy));
+            Assert.Equal(Main, Docx.Read(_main));
+            string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(text, Main[1]);
+            FileAccess textFile = new FileAccess(text);
+            RichTextBox rich = new RichTextBox();
+            textFile.OpenFile(rich, Encoding.UTF8, true);
+            SaveNew(textFile, rich, copy = Path.ChangeExtension(text, ".docx"));
+            Assert.Equal(new[] { Main[1] }, Docx.Read(copy));
+        }
+
+        [Fact]
         public void TheOptionsOpenAgainAfterClosingAndReachThePlanting()
         {
             Click("אפשרויותToolStripMenuItem_Click");
@@ -205,6 +222,28 @@ namespace Hamqusharot.Tests
                 pAction();
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Saves the file under a new name, typed into the save dialog that it shows.
+        /// </summary>
+        private static void SaveNew(FileAccess pFile, RichTextBox pRich, string pPath)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        dialog.Controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = pPath;
+                        dialog.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                pFile.SaveNewFile(pRich, Encoding.UTF8);
+            }
         }
 
         private string[] Saved(string pFile)
