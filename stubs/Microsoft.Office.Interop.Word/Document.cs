@@ -154,9 +154,10 @@ namespace Microsoft.Office.Interop.Word
         {
             if (!Equals(pFileFormat, WdSaveFormat.wdFormatDocumentDefault))
                 throw new NotSupportedException("The stand-in for Word saves .docx documents only: " + pFileName);
+            string fileName = (string)pFileName;
             if (_fileName == null)
             {
-                using (ZipArchive zip = new ZipArchive(File.Create((string)pFileName), ZipArchiveMode.Create))
+                using (ZipArchive zip = new ZipArchive(File.Create(fileName), ZipArchiveMode.Create))
                 {
                     using (StreamWriter writer = new StreamWriter(zip.CreateEntry("[Content_Types].xml").Open()))
                         writer.Write("<Types xmlns='http://schemas.openxmlformats.org/package/2006/content-types'><Default Extension='rels' " +
@@ -168,9 +169,9 @@ namespace Microsoft.Office.Interop.Word
                     zip.CreateEntry("word/document.xml");
                 }
             }
-            else if (_fileName != (string)pFileName)
-                File.Copy(_fileName, (string)pFileName, true);
-            _fileName = (string)pFileName;
+            else if (_fileName != fileName)
+                File.Copy(_fileName, fileName, true);
+            _fileName = fileName;
             Save();
         }
 
