@@ -202,9 +202,9 @@ namespace Hamqusharot.Tests
         }
 
         /// <summary>
-        /// Runs the action, closing each message box that it shows, and counts them.
+        /// Runs the action, answering each modal form that it shows (by default closing it), and counts them.
         /// </summary>
-        private int Answering(Action pAction)
+        private static int Answering(Action pAction, Action<Form> pAnswer = null)
         {
             int shown = 0;
             using (Timer timer = new Timer { Interval = 50 })
@@ -215,7 +215,7 @@ namespace Hamqusharot.Tests
                     if (box != null)
                     {
                         shown++;
-                        box.Close();
+                        (pAnswer ?? (f => f.Close()))(box);
                     }
                 };
                 timer.Start();
@@ -229,21 +229,11 @@ namespace Hamqusharot.Tests
         /// </summary>
         private static void SaveNew(FileAccess pFile, RichTextBox pRich, string pPath)
         {
-            using (Timer timer = new Timer { Interval = 50 })
+            Answering(() => pFile.SaveNewFile(pRich, Encoding.UTF8), pDialog =>
             {
-                timer.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        dialog.Controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = pPath;
-                        dialog.AcceptButton.PerformClick();
-                    }
-                };
-                timer.Start();
-                pFile.SaveNewFile(pRich, Encoding.UTF8);
-            }
+                pDialog.Controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = pPath;
+                pDialog.AcceptButton.PerformClick();
+            });
         }
 
         private string[] Saved(string pFile)
